@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class tk2dSpriteData
+{
+    public string spriteName;
+}
