@@ -91,7 +91,8 @@ public class PopUpTests
             (4, 169.3f, -819.1f, "king"),
             (6, 474f, -1097.2f, "Evolution"),
             (11, 1f, -1647.4f, "icon"),
-            (35, 0f, -4576.525f, "Big numbers are shortened with letters."),
+            (26, 0f, -3600.525f, "Join tournaments."),
+            (35, 0f, -4606.525f, "Big numbers are shortened with letters."),
         };
         foreach (var (index, x, y, label) in expected)
         {

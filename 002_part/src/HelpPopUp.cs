@@ -204,7 +204,7 @@ public class HelpPopUp : PopUp
             marginBottom = SMALL_SPACE,
             spriteDataList = helpGemsSpriteList
         });
-        autoLayout.AppendSpace(SMALL_SPACE);
+        autoLayout.AppendSpace(BIG_SPACE);
 
         // tournament
         autoLayout.AppendSection(CreateHeaderText("help_tournament_header"));
