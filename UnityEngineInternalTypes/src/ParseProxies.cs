@@ -100,7 +100,7 @@ namespace UnityEngine.Internal.Types
     	/// than a handle. A zero pointer gives a null key.
     	/// </summary>
     	public unsafe static long Apply2(long instance, long* args)
-    	{ return WinRTBridge.GCHandledObjects.ObjectToGCHandle(((global::Parse.Internal.IParseFieldOperation)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Apply((object)WinRTBridge.GCHandledObjects.GCHandleToObject(*args),(global::Parse.ParseObject)WinRTBridge.GCHandledObjects.GCHandleToObject(args[1]),(string)System.Runtime.InteropServices.Marshal.PtrToStringUni(*(System.IntPtr*)((byte*)args + 16)))); }
+    	{ return WinRTBridge.GCHandledObjects.ObjectToGCHandle(((global::Parse.Internal.IParseFieldOperation)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Apply(WinRTBridge.GCHandledObjects.GCHandleToObject(*args),(global::Parse.ParseObject)WinRTBridge.GCHandledObjects.GCHandleToObject(args[1]),System.Runtime.InteropServices.Marshal.PtrToStringUni(*(System.IntPtr*)((byte*)args + 16)))); }
     	public unsafe static long Encode2(long instance, long* args)
     	{ return WinRTBridge.GCHandledObjects.ObjectToGCHandle(((global::Parse.Internal.IParseFieldOperation)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Encode()); }
     	public unsafe static long MergeWithPrevious2(long instance, long* args)
@@ -115,7 +115,7 @@ namespace UnityEngine.Internal.Types
     	/// the casts fail at run time.
     	/// </summary>
     	public unsafe static long SaveAsync2(long instance, long* args)
-    	{ return WinRTBridge.GCHandledObjects.ObjectToGCHandle(((global::Parse.Internal.IParseFileController)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).SaveAsync((global::Parse.ParseFile.State)WinRTBridge.GCHandledObjects.GCHandleToObject(*args),(global::System.IO.Stream)WinRTBridge.GCHandledObjects.GCHandleToObject(args[1]),(string)System.Runtime.InteropServices.Marshal.PtrToStringUni(*(System.IntPtr*)((byte*)args + 16)),(global::System.IProgress<global::Parse.ParseUploadProgressEventArgs>)WinRTBridge.GCHandledObjects.GCHandleToObject(*(long*)((byte*)args + 24)),(global::System.Threading.CancellationToken)WinRTBridge.GCHandledObjects.GCHandleToObject(*(long*)((byte*)args + 32)))); }
+    	{ return WinRTBridge.GCHandledObjects.ObjectToGCHandle(((global::Parse.Internal.IParseFileController)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).SaveAsync((global::Parse.ParseFile.State)WinRTBridge.GCHandledObjects.GCHandleToObject(*args),(global::System.IO.Stream)WinRTBridge.GCHandledObjects.GCHandleToObject(args[1]),System.Runtime.InteropServices.Marshal.PtrToStringUni(*(System.IntPtr*)((byte*)args + 16)),(global::System.IProgress<global::Parse.ParseUploadProgressEventArgs>)WinRTBridge.GCHandledObjects.GCHandleToObject(*(long*)((byte*)args + 24)),(global::System.Threading.CancellationToken)WinRTBridge.GCHandledObjects.GCHandleToObject(*(long*)((byte*)args + 32)))); }
     }
 
     public sealed class ParsePlatformHooksProxy : ProxyTypeBase
@@ -141,7 +141,7 @@ namespace UnityEngine.Internal.Types
     	/// handles.
     	/// </summary>
     	public unsafe static long RequestAsync2(long instance, long* args)
-    	{ return WinRTBridge.GCHandledObjects.ObjectToGCHandle(((global::Parse.Internal.IPlatformHooks)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).RequestAsync((global::System.Uri)WinRTBridge.GCHandledObjects.GCHandleToObject(*args),(string)System.Runtime.InteropServices.Marshal.PtrToStringUni(*(System.IntPtr*)(args + 1)),(global::System.Collections.Generic.IList<global::System.Collections.Generic.KeyValuePair<string,string>>)WinRTBridge.GCHandledObjects.GCHandleToObject(*(long*)((byte*)args + 16)),(global::System.IO.Stream)WinRTBridge.GCHandledObjects.GCHandleToObject(*(long*)((byte*)args + 24)),(string)System.Runtime.InteropServices.Marshal.PtrToStringUni(*(System.IntPtr*)((byte*)args + 32)),(global::System.Threading.CancellationToken)WinRTBridge.GCHandledObjects.GCHandleToObject(*(long*)((byte*)args + 40)))); }
+    	{ return WinRTBridge.GCHandledObjects.ObjectToGCHandle(((global::Parse.Internal.IPlatformHooks)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).RequestAsync((global::System.Uri)WinRTBridge.GCHandledObjects.GCHandleToObject(*args),System.Runtime.InteropServices.Marshal.PtrToStringUni(*(System.IntPtr*)(args + 1)),(global::System.Collections.Generic.IList<global::System.Collections.Generic.KeyValuePair<string,string>>)WinRTBridge.GCHandledObjects.GCHandleToObject(*(long*)((byte*)args + 16)),(global::System.IO.Stream)WinRTBridge.GCHandledObjects.GCHandleToObject(*(long*)((byte*)args + 24)),System.Runtime.InteropServices.Marshal.PtrToStringUni(*(System.IntPtr*)((byte*)args + 32)),(global::System.Threading.CancellationToken)WinRTBridge.GCHandledObjects.GCHandleToObject(*(long*)((byte*)args + 40)))); }
     	/// <summary>
     	/// Slots: 0 URI, 1 header list, 2 stream, 3 progress, 4 token; all five are handles, with
     	/// no string pointers.
